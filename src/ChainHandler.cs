@@ -15,8 +15,11 @@ public class ChainHandler : MonoBehaviour {
 		if (Is) {
 			StartCoroutine ("ScoreText");
 			Is = false;
-			// Counts 1 to 6 each pick a fixed pose. At 7 the count returns to 1 without moving, so
-			// the next entry uses the second pose.
+			// Counts 1 to 6 each pick a fixed pose. At 7 the count returns to 1 first, so the seventh
+			// entry uses the first pose again.
+			if (counter == 7) {
+				counter = 1;
+			}
 			if (counter == 1) {
 				this.gameObject.transform.position=new Vector3(586.72f,93.87f,1132.9f);
 				this.gameObject.transform.rotation= Quaternion.Euler(90,347.9f,0); 
@@ -40,9 +43,6 @@ public class ChainHandler : MonoBehaviour {
 			if (counter == 6) {
 				this.gameObject.transform.position=new Vector3(1140.03f,106.6f,541.6f);
 				this.gameObject.transform.rotation= Quaternion.Euler(90,213.3f,0); 
-			}
-			if (counter == 7) {
-				counter = 1;
 			}
 		}
 	}

@@ -166,7 +166,7 @@ public class PlayerPosition : MonoBehaviour {
 				LevelFailed.SetActive(true);
 			}
 		}
-		if (PlayerPrefs.GetInt ("Level") == 2) {
+		else if (PlayerPrefs.GetInt ("Level") == 2) {
 			if (lap == 3 && posi == 1) {
 				Time.timeScale=0;
 				if(PositionHan==false){
