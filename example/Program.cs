@@ -1,7 +1,6 @@
 // The engine's part: plays the menu, a level 1 race and the way back, clicking what a player clicks
 // and driving the player's truck, and prints what the player would see. It holds no game logic.
 using System;
-using System.Linq;
 using UnityEngine;
 
 Console.WriteLine ("== Menu (scene 0)");
@@ -35,8 +34,8 @@ for (int i = 0; i < 4; i++) {
 Engine.Frame ();
 for (int frame = 1; !race.Player.LevelComplete.activeSelf && !race.Player.LevelFailed.activeSelf; frame++) {
 	race.Drive ();
-	foreach (RCCAICarController truck in race.Trucks.Where (t => frame % 2 == 0)) {
-		truck.totalWaypointPassed++;
+	foreach (RCCAICarController truck in race.Trucks) {
+		truck.totalWaypointPassed += frame % 2;
 	}
 	Console.WriteLine ($"waypoint {race.Player.totalWaypointPassed}: lap {race.Player.Lapp.text}, position {race.Player.pos.text}, checkpoint at {race.Chain.transform.position}");
 }
@@ -59,5 +58,5 @@ for (int i = 1; i <= 10; i++) {
 }
 
 static void Shown (string panel, GameObject g) {
-	Console.WriteLine ($"{panel}: {(g && g.activeSelf ? "shown" : "hidden")}");
+	Console.WriteLine ($"{panel}: {(g.activeSelf ? "shown" : "hidden")}");
 }
