@@ -63,6 +63,11 @@ public class MainUiControl : MonoBehaviour
 		Truck2.SetActive (false);
 		Truck3.SetActive (false);
 		Truck4.SetActive (false);
+		// Truck one is always open, whatever truck was on show when the player left.
+		Lock.SetActive (false);
+		Selectt.interactable = true;
+		Nextt.interactable = true;
+		BackB.interactable = false;
 		MODCANVAS.SetActive (false);
 		TruckSelection.SetActive (true);
 

@@ -150,7 +150,7 @@ public class PlayerPosition : MonoBehaviour {
 		// Race length: level 1 ends at lap 2, level 2 at lap 3, every other level at lap 4. Only
 		// first place wins.
 		if (PlayerPrefs.GetInt ("Level") == 1) {
-			if (lap == 2 && posi == 1) {
+			if (lap == 2 && posi == 1 && Ads == false) {
 				Time.timeScale=0;
 				// PositionHan keeps the unlock and its ad to once per race.
 				if(PositionHan==false){
@@ -159,7 +159,8 @@ public class PlayerPosition : MonoBehaviour {
 				}
 				LevelComplete.SetActive (true);
 			} else if(lap == 2 && posi>1){
-				// The failure ad is shown once, and time is not stopped on this path.
+				// The failure ad is shown once, and time is not stopped on this path; Ads also keeps
+				// a lost race from being won later in the lap.
 				if(Ads==false){
 					Ads=true;
 					AdsManager.Instance.ShowHeyzappadd ();}
@@ -167,7 +168,7 @@ public class PlayerPosition : MonoBehaviour {
 			}
 		}
 		else if (PlayerPrefs.GetInt ("Level") == 2) {
-			if (lap == 3 && posi == 1) {
+			if (lap == 3 && posi == 1 && Ads == false) {
 				Time.timeScale=0;
 				if(PositionHan==false){
 					Fun();
@@ -181,7 +182,7 @@ public class PlayerPosition : MonoBehaviour {
 				LevelFailed.SetActive(true);
 			}
 		} else {
-				if (lap == 4 && posi == 1) {
+				if (lap == 4 && posi == 1 && Ads == false) {
 				Time.timeScale=0;
 				if(PositionHan==false){
 					Fun();

@@ -74,6 +74,12 @@ public class MenuTests : Frames {
 		Ui.Back ();
 		Ui.Next ();
 		Assert.True (Ui.Truck2.activeSelf);
+		Ui.Next ();
+		Ui.Next ();
+		Ui.Backk2 ();
+		Ui.ChampionMod ();
+		Assert.True (Ui.Truck1.activeSelf && Ui.Selectt.interactable && Ui.Nextt.interactable);
+		Assert.False (Ui.Lock.activeSelf || Ui.BackB.interactable);
 	}
 
 	[Fact]

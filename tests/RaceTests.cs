@@ -112,9 +112,10 @@ public class RaceTests : Frames {
 		Drive (14);
 		Assert.True (Player.LevelFailed.activeSelf);
 		Assert.Equal (1, Time.timeScale);
-		Drive (7);
 		race.Trucks[0].totalWaypointPassed = 0;
-		Drive (7);
+		Drive (2);
+		Assert.False (Player.LevelComplete.activeSelf);
+		Drive (12);
 		Assert.Equal ("4/2", Player.Lapp.text);
 		Assert.Equal ("1/5", Player.pos.text);
 		Assert.False (Player.LevelComplete.activeSelf);
