@@ -94,7 +94,7 @@ public class LEvelHandler : MonoBehaviour
 	/// </summary>
 	public void NextClick(){
 		Counter++;
-		print (Counter + string.Empty);
+		print (Counter);
 		if (Counter == 1) {
 			SecondLevels.SetActive(true);
 			LevelSButon.GetComponent<Image>().sprite = FirstImg;

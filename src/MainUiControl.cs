@@ -96,31 +96,31 @@ public class MainUiControl : MonoBehaviour
 		if (Counter == 2) {
 			BackB.interactable=true;
 			Truck1.SetActive(false);Truck2.SetActive(true);Truck3.SetActive(false);Truck4.SetActive(false);
-			Selectt.GetComponent<Button>().interactable=false;
+			Selectt.interactable=false;
 			Lock.SetActive(true);
 			if(PlayerPrefs.GetString("TruckOne").Equals("T")){
 				Lock.SetActive(false);
 				print ("Truck2");
-				Selectt.GetComponent<Button>().interactable=true;
+				Selectt.interactable=true;
 			}
 
 		}
 		if (Counter == 3) {
 			Truck1.SetActive(false);Truck2.SetActive(false);Truck3.SetActive(true);Truck4.SetActive(false);
-			Selectt.GetComponent<Button>().interactable=false;
+			Selectt.interactable=false;
 			Lock.SetActive(true);
 			if(PlayerPrefs.GetString("TruckTwo").Equals("T")){
 				Lock.SetActive(false);
 				print ("Truck3");
-				Selectt.GetComponent<Button>().interactable=true;
+				Selectt.interactable=true;
 			}
 		}
 		if (Counter == 4) {
 			Truck1.SetActive(false);Truck2.SetActive(false);Truck3.SetActive(false);Truck4.SetActive(true);
-			Selectt.GetComponent<Button>().interactable=false;
+			Selectt.interactable=false;
 			Lock.SetActive(true);
 			if(PlayerPrefs.GetString("TruckThree").Equals("T")){
-				Selectt.GetComponent<Button>().interactable=true;
+				Selectt.interactable=true;
 				Lock.SetActive(false);
 			}
 			Nextt.interactable=false;
@@ -139,25 +139,25 @@ public class MainUiControl : MonoBehaviour
 		if(Counter==3){
 			Nextt.interactable=true;
 			Truck1.SetActive(false);Truck2.SetActive(false);Truck3.SetActive(true);Truck4.SetActive(false);
-			Selectt.GetComponent<Button>().interactable=false;
+			Selectt.interactable=false;
 			Lock.SetActive(true);
 			if(PlayerPrefs.GetString("TruckTwo").Equals("T")){
 				Lock.SetActive(false);
-				Selectt.GetComponent<Button>().interactable=true;
+				Selectt.interactable=true;
 			}
 		}
 		if(Counter==2){
 			Truck1.SetActive(false);Truck2.SetActive(true);Truck3.SetActive(false);Truck4.SetActive(false);
-			Selectt.GetComponent<Button>().interactable=false;
+			Selectt.interactable=false;
 			Lock.SetActive(true);
 			if(PlayerPrefs.GetString("TruckOne").Equals("T")){
 				Lock.SetActive(false);
-				Selectt.GetComponent<Button>().interactable=true;
+				Selectt.interactable=true;
 			}
 		}
 		if (Counter == 1) {
 			Truck1.SetActive(true);Truck2.SetActive(false);Truck3.SetActive(false);Truck4.SetActive(false);
-			Selectt.GetComponent<Button>().interactable=true;
+			Selectt.interactable=true;
 			BackB.interactable=false;
 			Lock.SetActive(false);
 		}
