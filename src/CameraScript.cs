@@ -17,7 +17,7 @@ public class CameraScript : MonoBehaviour
 	void Update ()
 	{
 		if (Came == true) {
-			this.transform.RotateAround (this.Point, new Vector3 (0, 1, 0.0f), 20f * Time.deltaTime);
+			this.transform.RotateAround (this.Point, Vector3.up, 20f * Time.deltaTime);
 		}
 	}
 }

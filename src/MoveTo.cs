@@ -49,7 +49,7 @@ public class MoveTo : MonoBehaviour {
 		for (int i = 0; i < Wheel.Length; i++) {
 			// Turns every Wheel-tagged object in the scene by 50 degrees per frame, not scaled by
 			// frame time.
-			Wheel [i].transform.Rotate (speed * Vector3.right*-1);
+			Wheel [i].transform.Rotate (speed * Vector3.left);
 		}
 		PathFollow();
 		// A Player or Trafic object within distanceToTruck ahead sets agent speed to 0; this class
