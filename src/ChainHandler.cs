@@ -4,7 +4,7 @@ using System.Collections;
 public class ChainHandler : MonoBehaviour {
 	int counter;
 	public GameObject TextScore;
-	bool Is;
+	bool IsEnter;
 		// Use this for initialization
 		void Start () {
 	}
@@ -12,9 +12,9 @@ public class ChainHandler : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		// A truck entry only sets the flag; the move and score text happen once on the next frame.
-		if (Is) {
+		if (IsEnter) {
 			StartCoroutine ("ScoreText");
-			Is = false;
+			IsEnter = false;
 			// Counts 1 to 6 each pick a fixed pose. At 7 the count returns to 1 first, so the seventh
 			// entry uses the first pose again.
 			if (counter == 7) {
@@ -49,7 +49,7 @@ public class ChainHandler : MonoBehaviour {
 	void OnTriggerEnter(Collider other) {
 
 		if (other.gameObject.tag == "Truck") {
-			Is = true;
+			IsEnter = true;
 			counter++;
 
 		}

@@ -74,9 +74,9 @@ public class LEvelHandler : MonoBehaviour
 	/// <summary>
 	/// Saves the chosen level under "Level", which PlayerPosition reads to set laps and unlocks.
 	/// </summary>
-	public void level1 (int a)
+	public void level1 (int level)
 	{
-		PlayerPrefs.SetInt ("Level", a);
+		PlayerPrefs.SetInt ("Level", level);
 		StartCoroutine ("LevelClick");
 	}
 

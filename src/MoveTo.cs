@@ -13,7 +13,7 @@ public class MoveTo : MonoBehaviour {
 	public float distanceToTruck = 10f;
 	RaycastHit hit;
 	GameObject[] Wheel;
-	float speed=50;
+	float wheelSpeed=50;
 	NavMeshAgent agent;
 	
 	// Use this for initialization
@@ -49,7 +49,7 @@ public class MoveTo : MonoBehaviour {
 		for (int i = 0; i < Wheel.Length; i++) {
 			// Turns every Wheel-tagged object in the scene by 50 degrees per frame, not scaled by
 			// frame time.
-			Wheel [i].transform.Rotate (speed * Vector3.left);
+			Wheel [i].transform.Rotate (wheelSpeed * Vector3.left);
 		}
 		PathFollow();
 		// A Player or Trafic object within distanceToTruck ahead sets agent speed to 0; this class

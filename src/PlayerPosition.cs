@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class PlayerPosition : MonoBehaviour {
 	public GameObject LevelComplete;
 	public GameObject LevelFailed;
-	bool PositionHan;
+	bool IsRewarded;
 	private RCCCarControllerV2 carController;									// Main RCC.
 	private Rigidbody rigid;													// Rigidbody.
 	private RCCAIWaypointsContainer waypointsContainer;							// Waypoint container for determining next navigation point.
@@ -26,16 +26,16 @@ public class PlayerPosition : MonoBehaviour {
 	private GameObject navigatorObject;											// Main Object for nav mesh agent.
 	public Text pos;
 	float resltMAg;
-	bool increAded;
-	bool increAded1;
-	bool increAded2;
-	bool increAded3;
+	bool IsAhead;
+	bool IsAhead1;
+	bool IsAhead2;
+	bool IsAhead3;
 	bool IsCollide;
-	bool Ads;
+	bool IsFailed;
 	// Use this for initialization
 	void Start () {
-		Ads = false;
-		PositionHan = false;
+		IsFailed = false;
+		IsRewarded = false;
 		LevelFailed.SetActive (false);
 		LevelComplete.SetActive (false);
 		carController = GetComponent<RCCCarControllerV2>();
@@ -71,35 +71,35 @@ public class PlayerPosition : MonoBehaviour {
 
 			// Each flag records whether that truck counts as ahead, so each one moves posi by at
 			// most one. Equal counts change nothing. Example: two trucks ahead gives 3/5.
-			if (totalWaypointPassed<AICars [0].GetComponent<RCCAICarController> ().totalWaypointPassed && !increAded) {
+			if (totalWaypointPassed<AICars [0].GetComponent<RCCAICarController> ().totalWaypointPassed && !IsAhead) {
 				posi++;
-				increAded=true;
-			}else if(totalWaypointPassed>AICars [0].GetComponent<RCCAICarController> ().totalWaypointPassed && increAded){
-				increAded=false;
+				IsAhead=true;
+			}else if(totalWaypointPassed>AICars [0].GetComponent<RCCAICarController> ().totalWaypointPassed && IsAhead){
+				IsAhead=false;
 				posi--;
 			}
 
-			if (totalWaypointPassed<AICars [1].GetComponent<RCCAICarController> ().totalWaypointPassed && !increAded1) {
+			if (totalWaypointPassed<AICars [1].GetComponent<RCCAICarController> ().totalWaypointPassed && !IsAhead1) {
 				posi++;
-				increAded1=true;
-			}else if(totalWaypointPassed>AICars [1].GetComponent<RCCAICarController> ().totalWaypointPassed && increAded1){
-				increAded1=false;
+				IsAhead1=true;
+			}else if(totalWaypointPassed>AICars [1].GetComponent<RCCAICarController> ().totalWaypointPassed && IsAhead1){
+				IsAhead1=false;
 				posi--;
 			}
 
-			if (totalWaypointPassed<AICars [2].GetComponent<RCCAICarController> ().totalWaypointPassed && !increAded2) {
+			if (totalWaypointPassed<AICars [2].GetComponent<RCCAICarController> ().totalWaypointPassed && !IsAhead2) {
 				posi++;
-				increAded2=true;
-			}else if(totalWaypointPassed>AICars [2].GetComponent<RCCAICarController> ().totalWaypointPassed && increAded2){
-				increAded2=false;
+				IsAhead2=true;
+			}else if(totalWaypointPassed>AICars [2].GetComponent<RCCAICarController> ().totalWaypointPassed && IsAhead2){
+				IsAhead2=false;
 				posi--;
 			}
 
-			if (totalWaypointPassed<AICars [3].GetComponent<RCCAICarController> ().totalWaypointPassed && !increAded3) {
+			if (totalWaypointPassed<AICars [3].GetComponent<RCCAICarController> ().totalWaypointPassed && !IsAhead3) {
 				posi++;
-				increAded3=true;
-			}else if(totalWaypointPassed>AICars [3].GetComponent<RCCAICarController> ().totalWaypointPassed && increAded3){
-				increAded3=false;
+				IsAhead3=true;
+			}else if(totalWaypointPassed>AICars [3].GetComponent<RCCAICarController> ().totalWaypointPassed && IsAhead3){
+				IsAhead3=false;
 				posi--;
 			}
 
@@ -150,48 +150,48 @@ public class PlayerPosition : MonoBehaviour {
 		// Race length: level 1 ends at lap 2, level 2 at lap 3, every other level at lap 4. Only
 		// first place wins.
 		if (PlayerPrefs.GetInt ("Level") == 1) {
-			if (lap == 2 && posi == 1 && Ads == false) {
+			if (lap == 2 && posi == 1 && IsFailed == false) {
 				Time.timeScale=0;
-				// PositionHan keeps the unlock and its ad to once per race.
-				if(PositionHan==false){
+				// IsRewarded keeps the unlock and its ad to once per race.
+				if(IsRewarded==false){
 					Fun();
-					PositionHan=true;
+					IsRewarded=true;
 				}
 				LevelComplete.SetActive (true);
 			} else if(lap == 2 && posi>1){
-				// The failure ad is shown once, and time is not stopped on this path; Ads also keeps
-				// a lost race from being won later in the lap.
-				if(Ads==false){
-					Ads=true;
+				// The failure ad is shown once, and time is not stopped on this path; IsFailed also
+				// keeps a lost race from being won later in the lap.
+				if(IsFailed==false){
+					IsFailed=true;
 					AdsManager.Instance.ShowHeyzappadd ();}
 				LevelFailed.SetActive(true);
 			}
 		}
 		else if (PlayerPrefs.GetInt ("Level") == 2) {
-			if (lap == 3 && posi == 1 && Ads == false) {
+			if (lap == 3 && posi == 1 && IsFailed == false) {
 				Time.timeScale=0;
-				if(PositionHan==false){
+				if(IsRewarded==false){
 					Fun();
-					PositionHan=true;
+					IsRewarded=true;
 				}
 				LevelComplete.SetActive (true);
 			} else if(lap == 3 && posi>1){
-				if(Ads==false){
-					Ads=true;
+				if(IsFailed==false){
+					IsFailed=true;
 					AdsManager.Instance.ShowHeyzappadd ();}
 				LevelFailed.SetActive(true);
 			}
 		} else {
-				if (lap == 4 && posi == 1 && Ads == false) {
+				if (lap == 4 && posi == 1 && IsFailed == false) {
 				Time.timeScale=0;
-				if(PositionHan==false){
+				if(IsRewarded==false){
 					Fun();
-					PositionHan=true;
+					IsRewarded=true;
 				}
 					LevelComplete.SetActive (true);
 			} else if(lap == 4 && posi>1){
-				if(Ads==false){
-					Ads=true;
+				if(IsFailed==false){
+					IsFailed=true;
 					AdsManager.Instance.ShowHeyzappadd ();}
 				LevelFailed.SetActive(true);
 			}
